@@ -1,12 +1,7 @@
 using System;
 using UIKitIOS = global::UIKit;
 using FoundationIOS = global::Foundation;
-using ObjCRuntime;
-using MediaPlayerIOS = global::MediaPlayer;
-using AVFoundationIOS = global::AVFoundation;
-using AVKitIOS = global::AVKit;
 using CoreGraphics;
-using WebKitIOS = global::WebKit;
 using System.CodeDom.Compiler;
 using System.Runtime.InteropServices.ComTypes;
 using Shared;

@@ -1,0 +1,10 @@
+namespace Shared
+{
+	public enum EventActions
+	{
+		Down,
+		Move,
+		Up,
+		Cancel,
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Shared
+{
+	public class FocusEventArgs : EventArgs
+	{
+		public bool Focus { get; set; }
+	}
+}

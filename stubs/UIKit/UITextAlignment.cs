@@ -1,0 +1,10 @@
+// Stand-in for iOS's UIKit UITextAlignment.
+namespace UIKit
+{
+	public enum UITextAlignment
+	{
+		Left,
+		Center,
+		Right,
+	}
+}
