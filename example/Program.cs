@@ -17,6 +17,28 @@ namespace Example
 			var root = new ViewGroup { Width = 375, Height = 667 };
 			window.AddSubview (root.RealView);
 			ShowPages (root);
+			ShowText (root);
+		}
+
+		static void ShowText (ViewGroup root)
+		{
+			var name = new EditTextView { Y = 220, Width = 375, Height = 40, PlaceholderText = "Room name" };
+			var note = new EditTextView { Y = 270, Width = 375, Height = 40 };
+			root.AddChidren (name);
+			root.AddChidren (note);
+			name.TextChangeEventHandler += (view, text) => Console.WriteLine ("Text: changed to \"{0}\"", text);
+			name.KeyEventAction += (view, key) => Console.WriteLine ("Text: key {0}", key);
+			name.EditorEnterAction += view => Console.WriteLine ("Text: Return");
+			name.FoucsChanged += (view, e) => Console.WriteLine ("Text: name focus {0}", e.Focus);
+			note.FoucsChanged += (view, e) => Console.WriteLine ("Text: note focus {0}", e.Focus);
+			name.TextID = 1;
+			name.Foucs = true;
+			var textView = (UITextView)name.RealView;
+			textView.InsertText ("s");
+			textView.InsertText ("\n");
+			textView.DeleteBackward ();
+			note.Foucs = true;
+			name.Foucs = true;
 		}
 
 		static void ShowPages (ViewGroup root)

@@ -272,6 +272,13 @@ namespace Shared
 				// Reported after the base deletion, so handlers already see the shortened text.
 				EditTextView?.KeyEventAction ?.Invoke(EditTextView,"Del");
 			}
+			public override void InsertText (string text)
+			{
+				base.InsertText (text);
+				if (text == "\n") {
+					EditorEnterAction?.Invoke ();
+				}
+			}
 			[FoundationIOS.Export("textViewDidChange:")]
 			public void Changed(UIKitIOS.UITextView textView)
 			{
