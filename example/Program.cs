@@ -1,4 +1,5 @@
 using System;
+using CoreGraphics;
 using Foundation;
 using Shared;
 using UIKit;
@@ -18,6 +19,26 @@ namespace Example
 			window.AddSubview (root.RealView);
 			ShowPages (root);
 			ShowText (root);
+			ShowSeekBar (root);
+		}
+
+		static void ShowSeekBar (ViewGroup root)
+		{
+			var bar = new DiyImageSeekBar { Y = 320, Width = 375, Height = 40, SeekBarPadding = 20, ThumbImagePath = "thumb.png" };
+			bar.MinValue = 16;
+			bar.MaxValue = 30;
+			bar.Progress = 20;
+			bar.ProgressBarUnitSring = "°C";
+			root.AddChidren (bar);
+			bar.OnStartTrackingTouchEvent += (sender, start) => Console.WriteLine ("Seek bar: touch started");
+			bar.OnProgressChangedEvent += (sender, progress) => Console.WriteLine ("Seek bar: progress {0}", progress);
+			bar.OnStopTrackingTouchEvent += (sender, progress) => Console.WriteLine ("Seek bar: touch ended at {0}", progress);
+			var native = bar.RealView;
+			native.TouchesBegan (new NSSet (new UITouch (new CGPoint (20, 340))), null);
+			for (int x = 60; x <= 360; x += 100) {
+				native.TouchesMoved (new NSSet (new UITouch (new CGPoint (x, 340))), null);
+			}
+			native.TouchesEnded (new NSSet (new UITouch (new CGPoint (360, 340))), null);
 		}
 
 		static void ShowText (ViewGroup root)
