@@ -124,6 +124,7 @@ namespace Shared
 			}
 			set {
 				iosUITextView.Text = value;
+				iosUITextView.placeholderUILabel.Hidden = iosUITextView.Text.Length != 0;
 				// UIKit does not call textViewDidChange for programmatic changes, so the event is
 				// raised here instead.
 				TextChangeEventHandler?.Invoke (this, value);
@@ -283,7 +284,7 @@ namespace Shared
 			public void Changed(UIKitIOS.UITextView textView)
 			{
 				EditTextView?.TextChangeEventHandler?.Invoke (EditTextView,Text);
-				// Placeholder visibility is only updated here, from user edits.
+				// The Text setter updates the placeholder's visibility the same way.
 				if (textView.Text.Length == 0) {
 					placeholderUILabel.Hidden = false;
 				} else {

@@ -31,7 +31,9 @@ namespace Tests
 		public void TextAndTypingRaiseTheChangeAndTypingTogglesThePlaceholder ()
 		{
 			edit.Text = "set";
+			Assert.True (Placeholder.Hidden);
 			edit.Text = "";
+			Assert.False (Placeholder.Hidden);
 			TextView.InsertText ("a");
 			Assert.True (Placeholder.Hidden);
 			TextView.DeleteBackward ();
