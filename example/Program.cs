@@ -64,7 +64,7 @@ namespace Example
 
 		static void ShowPages (ViewGroup root)
 		{
-			var pages = new HorizontalPages { Width = 375, Height = 200, TCBJ = 20, JMBJ = 20 };
+			var pages = new HorizontalPages { TCBJ = 20, JMBJ = 20, Width = 375, Height = 200 };
 			root.AddChidren (pages);
 			for (int i = 0; i < 3; i++) {
 				pages.AddChidren (new ViewGroup ());
@@ -73,7 +73,7 @@ namespace Example
 			pages.PageIndex = 2;
 			NSRunLoop.RunMainLoop ();
 			var scrollView = (UIScrollView)pages.RealView.Subviews [0];
-			foreach (var dx in new [] { -40, 40 }) {
+			foreach (var dx in new [] { -40, 40, 40 }) {
 				scrollView.Drag (dx, true);
 				NSRunLoop.RunMainLoop ();
 				Console.WriteLine ("Pages: a swipe of {0} points lands on page {1}", dx, pages.PageIndex);

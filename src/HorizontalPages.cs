@@ -66,13 +66,14 @@ namespace Shared
 		}
 		void GetMovePageIndex()
 		{
-			// A drag longer than mTouchSlop moves exactly one page, however far it went. A shorter
-			// drag re-assigns the same index, which scrolls back to the current page.
+			// A drag longer than mTouchSlop moves exactly one page, however far it went, and stays
+			// on the first or last page past the ends. A shorter drag re-assigns the same index,
+			// which scrolls back to the current page.
 			if (mTouchSlop < Math.Abs (moveX)) {
 				if (moveX < 0) {
-					PageIndex -= 1;
+					PageIndex = Math.Max (PageIndex - 1, 0);
 				} else if (moveX > 0) {
-					PageIndex += 1;
+					PageIndex = Math.Min (PageIndex + 1, ChildrenCount - 1);
 				}
 			} else {
 				PageIndex = PageIndex;
@@ -340,6 +341,8 @@ namespace Shared
 			}
 			set {
 				base.Width = value;
+				RefreshScrollWidth ();
+				ReLocation ();
 				if (!IsCanRefresh) {
 					return;
 				}

@@ -9,7 +9,7 @@ namespace Tests
 {
 	public class HorizontalPagesTests
 	{
-		readonly HorizontalPages pages = new HorizontalPages { Width = 1000, Height = 600, TCBJ = 50, JMBJ = 50 };
+		readonly HorizontalPages pages = new HorizontalPages { TCBJ = 50, JMBJ = 50, Width = 1000, Height = 600 };
 		readonly ViewGroup root = new ViewGroup ();
 
 		UIScrollView ScrollView {
@@ -37,6 +37,10 @@ namespace Tests
 			Assert.Equal (new CGRect (1800, 50, 800, 500), Page (2));
 			Assert.Equal (new CGSize (2700, 600), ScrollView.ContentSize);
 
+			pages.Width = 900;
+			Assert.Equal (new CGRect (100, 0, 700, 600), Page (0));
+			pages.Width = 1000;
+
 			pages.JMBJ = 100;
 			Assert.Equal (new CGRect (150, 0, 700, 600), Page (0));
 			Assert.Equal (new CGRect (950, 100, 700, 400), Page (1));
@@ -63,25 +67,30 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData (-30, true, 0)]
-		[InlineData (30, false, 2)]
-		[InlineData (-10, true, 1)]
-		public void ASwipeMovesOnePageAndAShortOneSnapsBack (int dx, bool decelerate, int page)
+		[InlineData (1, -30, true, 0)]
+		[InlineData (1, 30, false, 2)]
+		[InlineData (1, -10, true, 1)]
+		[InlineData (0, -30, false, 0)]
+		[InlineData (2, 30, true, 2)]
+		public void ASwipeMovesOnePageAndAShortOneSnapsBack (int start, int dx, bool decelerate, int page)
 		{
-			pages.PageIndex = 1;
+			pages.PageIndex = start;
 			NSRunLoop.RunMainLoop ();
 			var changes = "";
 			var started = 0;
+			var ended = 0;
 			pages.PageChange += (view, index) => changes += index;
 			pages.StartScrollAction += () => started++;
+			pages.EndScrollAction += () => ended++;
 
 			ScrollView.Drag (dx, decelerate);
 			Assert.True (pages.ISScrolling);
 			NSRunLoop.RunMainLoop ();
 			Assert.False (pages.ISScrolling);
 			Assert.Equal (1, started);
+			Assert.Equal (1, ended);
 			Assert.Equal (page, pages.PageIndex);
-			Assert.Equal (page == 1 ? "" : page.ToString (), changes);
+			Assert.Equal (page == start ? "" : page.ToString (), changes);
 			Assert.Equal (850 * page, (double)ScrollView.ContentOffset.X);
 
 			pages.ScrollEnabled = false;

@@ -63,7 +63,8 @@ namespace UIKit
 
 		/// <summary>
 		/// Stands for a finger dragging the content offset by dx points and lifting, with or
-		/// without a fling. The offset stays within the content, where the bounce would leave it.
+		/// without a fling. A drag may pull the content past its ends; unless a handler scrolls
+		/// it back, it bounces back within the content.
 		/// </summary>
 		public void Drag (nfloat dx, bool decelerate)
 		{
@@ -71,10 +72,14 @@ namespace UIKit
 				return;
 			}
 			DraggingStarted?.Invoke (this, EventArgs.Empty);
-			ContentOffset = new CGPoint (Within (contentOffset.X + dx, ContentSize.Width - Frame.Width), contentOffset.Y);
+			ContentOffset = new CGPoint (contentOffset.X + dx, contentOffset.Y);
 			DraggingEnded?.Invoke (this, new DraggingEventArgs (decelerate));
 			if (decelerate) {
 				DecelerationStarted?.Invoke (this, EventArgs.Empty);
+			}
+			var within = Within (contentOffset.X, ContentSize.Width - Frame.Width);
+			if (within != contentOffset.X) {
+				ContentOffset = new CGPoint (within, contentOffset.Y);
 			}
 		}
 	}
