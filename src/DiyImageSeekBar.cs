@@ -1,10 +1,5 @@
 using System;
 using UIKitIOS = global::UIKit;
-using FoundationIOS = global::Foundation;
-using CoreGraphics;
-using System.CodeDom.Compiler;
-using System.Runtime.InteropServices.ComTypes;
-using Shared;
 namespace Shared
 {
 	/// <summary>

@@ -1,8 +1,5 @@
 using System;
-using FrameworkIOS=global::Foundation;
 using UIKitIOS=global::UIKit;
-using System.Collections.Generic;
-using System.Drawing;
 using CoreGraphics;
 using CoreAnimation;
 
