@@ -77,21 +77,20 @@ namespace Shared
             mRENVETODiyImageSeekBar.InitWithFrameSeekBar(new CoreGraphics.CGRect(this.X,this.Y,this.Width,this.Height));
         }
 
-		OnProgressChangeListener mOnProgressChangeListener;
 		public string ProgressBarUnitSring{set{ mRENVETODiyImageSeekBar.SetProgressBarUnitSring (value);}}
 
 		public int MaxValue
 		{
 			set { 
 				maxValue=value; 
-				mRENVETODiyImageSeekBar.SetMinAndMaxValue((float)minValue,(float)maxValue);
+				mRENVETODiyImageSeekBar.SetMinAndMaxValue(minValue,maxValue);
 			}
 		}
 		int minValue;
 		public int MinValue { 
 			set { 
 				minValue=value; 
-				mRENVETODiyImageSeekBar.SetMinAndMaxValue ((float)minValue, (float)maxValue);
+				mRENVETODiyImageSeekBar.SetMinAndMaxValue (minValue, maxValue);
 			} 
 		}
 		public int Progress { 

@@ -159,7 +159,7 @@ namespace Shared
 			}
 
 			if (PageIndex<=iosUIScrolView.Subviews.Length - 2) {
-				CATransform3D transform3DRotateRight = transform3D.Rotate (-1*transformAngle, 0, 1, 0);
+				CATransform3D transform3DRotateRight = transform3D.Rotate (-transformAngle, 0, 1, 0);
 				iosUIScrolView.Subviews [PageIndex + 1].Layer.Transform = transform3DRotateRight;
 			}
 		}
@@ -177,7 +177,7 @@ namespace Shared
 
 			// The distance from the viewport centre at which a page is fully shrunk. With width
 			// 1000, TCBJ 50 and JMBJ 50 it is 850, one page stride.
-			MaxDistance = (this.Width - 2 * TCBJ) - 1 * (JMBJ);
+			MaxDistance = (this.Width - 2 * TCBJ) - JMBJ;
 			var contentOffsetX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
 			foreach (var subView in iosUIScrolView.Subviews) {
 				double distance = Math.Abs (subView.Center.X - contentOffsetX);
@@ -185,11 +185,11 @@ namespace Shared
 				if (distance <= 0) {
 					subMargin = 0;
 				} else if (distance >= MaxDistance) {
-					subMargin = JMBJ*1;
+					subMargin = JMBJ;
 				} else {
 					// Example: at distance 425 of 850 with JMBJ 50, the margin is 25. The page is
 					// then 50 shorter and stays vertically centred.
-					subMargin = (int)((distance / MaxDistance) * JMBJ)*1;
+					subMargin = (int)((distance / MaxDistance) * JMBJ);
 				}
 				var viewRect = subView.Frame;
 				viewRect.Height = Height - subMargin * 2;
@@ -208,7 +208,7 @@ namespace Shared
 			}
 
 
-			MaxDistance = (this.Width - 2 * TCBJ) - 1 * (JMBJ);
+			MaxDistance = (this.Width - 2 * TCBJ) - JMBJ;
 			var contentOffsetX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
 			foreach (var subView in iosUIScrolView.Subviews) {
 				double distance = Math.Abs (subView.Center.X - contentOffsetX);
@@ -251,8 +251,7 @@ namespace Shared
 				if (!IsCanRefresh) {
 					return;
 				}
-				var mPageF = this.iosUIScrolView.Frame;
-				var mPageSize = mPageF.Size;
+				var mPageSize = this.iosUIScrolView.Frame.Size;
 				RefreshPageView ();
 				// Page 0 scrolls to the origin. Any other page scrolls to its X minus rowPadding.
 				// Example: page 2 at x = 100 + 850 × 2 = 1800 gives offset 1700.
@@ -288,8 +287,7 @@ namespace Shared
 		}
 		void SetIsScrolling(bool bSctolling)
 		{
-			var isS = isScrolling == bSctolling;
-			if (isS) {
+			if (isScrolling == bSctolling) {
 				return;
 			}
 			RENVETOUtils.WriteLine (string.Format ("HorizontalPages StartScroll: {0}", bSctolling));
