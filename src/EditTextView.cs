@@ -329,12 +329,12 @@ namespace Shared
 		/// </summary>
 		public System.Action<View,FocusEventArgs> FoucsChanged;
 
-		public void InitIosPlaceholderUILabelWithHeight(int mHeight)
+		public void InitIosPlaceholderUILabelWithHeight(int height)
 		{
 			var frame = iosUITextView.placeholderUILabel.Frame;
 			frame.X = 5;
 			frame.Y = 0;
-			frame.Height = mHeight;
+			frame.Height = height;
 			frame.Width = iosUITextView.Frame.Size.Width - 20;
 			iosUITextView.placeholderUILabel.Frame = frame;
 		}

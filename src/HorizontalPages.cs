@@ -148,8 +148,8 @@ namespace Shared
 			// The negative m34 adds perspective. Without it, a rotation around the y axis only
 			// narrows the view instead of tilting it.
 			transform3D.m34 = -0.002f;
-			CATransform3D transform3DRotateFrount = transform3D.Rotate (0, 0, 1, 0);
-			iosUIScrolView.Subviews [PageIndex].Layer.Transform = transform3DRotateFrount;
+			CATransform3D transform3DRotateFront = transform3D.Rotate (0, 0, 1, 0);
+			iosUIScrolView.Subviews [PageIndex].Layer.Transform = transform3DRotateFront;
 
 			if (PageIndex-1 >= 0) {
 				// The left and right neighbours turn by opposite angles, while the current page
@@ -178,9 +178,9 @@ namespace Shared
 			// The distance from the viewport centre at which a page is fully shrunk. With width
 			// 1000, TCBJ 50 and JMBJ 50 it is 850, one page stride.
 			MaxDistance = (this.Width - 2 * TCBJ) - JMBJ;
-			var contentOffsetX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
+			var centerX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
 			foreach (var subView in iosUIScrolView.Subviews) {
-				double distance = Math.Abs (subView.Center.X - contentOffsetX);
+				double distance = Math.Abs (subView.Center.X - centerX);
 				var subMargin = 0;
 				if (distance <= 0) {
 					subMargin = 0;
@@ -197,7 +197,7 @@ namespace Shared
 				subView.Frame = viewRect;
 			}
 		}
-		void RefreshViewWithChangeHeightSF()
+		void RefreshViewWithScale()
 		{
 			if (iosUIScrolView.Subviews.Length==0) {
 				return;
@@ -209,9 +209,9 @@ namespace Shared
 
 
 			MaxDistance = (this.Width - 2 * TCBJ) - JMBJ;
-			var contentOffsetX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
+			var centerX = iosUIScrolView.ContentOffset.X + this.iosUIScrolView.Frame.Width * 0.5f;
 			foreach (var subView in iosUIScrolView.Subviews) {
-				double distance = Math.Abs (subView.Center.X - contentOffsetX);
+				double distance = Math.Abs (subView.Center.X - centerX);
 				nfloat subMargin;
 				if (distance <= 0) {
 					subMargin = 1.0f;
@@ -251,15 +251,15 @@ namespace Shared
 				if (!IsCanRefresh) {
 					return;
 				}
-				var mPageSize = this.iosUIScrolView.Frame.Size;
+				var pageSize = this.iosUIScrolView.Frame.Size;
 				RefreshPageView ();
 				// Page 0 scrolls to the origin. Any other page scrolls to its X minus rowPadding.
 				// Example: page 2 at x = 100 + 850 × 2 = 1800 gives offset 1700.
-				CGRect rect = new CGRect (this.pageIndex * mPageSize.Width, 0, mPageSize.Width, mPageSize.Height);
+				CGRect rect = new CGRect (this.pageIndex * pageSize.Width, 0, pageSize.Width, pageSize.Height);
 				if (this.pageIndex != 0) {
 					var childFrame = this.iosUIScrolView.Subviews [this.pageIndex].Frame;
 					var x =(childFrame.X-rowPadding) ;
-					rect = new CGRect (x, 0, mPageSize.Width, mPageSize.Height);
+					rect = new CGRect (x, 0, pageSize.Width, pageSize.Height);
 				}
 				this.iosUIScrolView.ScrollRectToVisible (rect, true);
 
@@ -285,13 +285,13 @@ namespace Shared
 		{
 			get{ return isScrolling;}
 		}
-		void SetIsScrolling(bool bSctolling)
+		void SetIsScrolling(bool scrolling)
 		{
-			if (isScrolling == bSctolling) {
+			if (isScrolling == scrolling) {
 				return;
 			}
-			RENVETOUtils.WriteLine (string.Format ("HorizontalPages StartScroll: {0}", bSctolling));
-			isScrolling = bSctolling;
+			RENVETOUtils.WriteLine (string.Format ("HorizontalPages StartScroll: {0}", scrolling));
+			isScrolling = scrolling;
 		}
 
 
